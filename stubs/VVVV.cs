@@ -13,7 +13,7 @@ namespace VVVV.PluginInterfaces.V2
 	public class OutputAttribute : Attribute { public OutputAttribute(string name) { } }
 	public interface ISpread<T> { int SliceCount { get; set; } T this[int i] { get; set; } }
 
-	//slices parted by spaces; an index past the end wraps around
+	//an index past the end wraps around
 	public class Spread<T> : ISpread<T>
 	{
 		T[] FSlices;
@@ -25,7 +25,6 @@ namespace VVVV.PluginInterfaces.V2
 
 	static class Host
 	{
-		//fills the pins, evaluates once, prints the outputs
 		static void Main(string[] args)
 		{
 			var node = new VVVV.Nodes.ValueSplitLinesNode();

@@ -46,18 +46,20 @@ namespace VVVV.Nodes
 		public void Evaluate(int SpreadMax)
 		{
 			
-			FOutput.SliceCount = (SpreadMax*VertexCount[0]);
-			double step = 1/((double)VertexCount[0]-1);
+			FOutput.SliceCount = 0;
 			
 			int dim = Dim[0];
             int count = 0;
-            int offset = VertexCount[0]*dim;
+            int offset = 0;
            
 			for (int i = 0; i < SpreadMax; i++)
 			{
-                for (int j = 0; j < VertexCount[i]; j++) 
+				if(i%dim == 0)
+					FOutput.SliceCount = (offset = FOutput.SliceCount)+VertexCount[count]*System.Math.Min(dim, SpreadMax-i);
+				double step = 1/((double)VertexCount[count]-1);
+                for (int j = 0; j < VertexCount[count]; j++) 
                 {
-                    FOutput[count*offset+i%dim+j*dim] = FInput1[i]+(FInput2[i]-FInput1[i])*(j*step);
+                    FOutput[offset+i%dim+j*dim] = FInput1[i]+(FInput2[i]-FInput1[i])*(j*step);
                 }
                 
                 if(i%dim == dim-1)
